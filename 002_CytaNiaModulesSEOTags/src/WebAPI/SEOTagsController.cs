@@ -1,0 +1,158 @@
+using System;
+using System.Web.Http;
+using System.Net;
+using System.Net.Http;
+using DotNetNuke.Web.Api;
+using DotNetNuke.Services.Search;
+using System.Web.UI;
+using System.Collections.Generic;
+using DotNetNuke.Entities.Tabs;
+using System.Linq;
+using DotNetNuke.Entities.Portals;
+
+namespace CytaNia.Modules.SEOTags.WebAPI
+{
+    public class SEOTagsController : DnnApiController
+    {
+        #region Fetch Data
+        [HttpPost]
+        [DnnAuthorize]
+        public HttpResponseMessage GetPortalPages([FromBody]int portalID)
+        {
+            try
+            {
+                List<DNNPage> TabList = new List<DNNPage>();
+                //Get Pages under parent id -1
+                var tabsSamePortal = TabController.GetTabsByParent(-1, portalID).Where(x => x.IsDeleted == false && x.IsSuperTab == false && x.TabName.ToUpper() != "ADMIN" && x.TabName.ToUpper() != "HOST").ToList();
+                foreach (var objTab in tabsSamePortal)
+                {
+                    //Add page to list
+                    DNNPage sPage = new DNNPage();
+                    sPage.TabID = objTab.TabID;
+                    sPage.TabName = objTab.TabName;
+                    sPage.ParentID = objTab.ParentId;
+                    sPage.Title = objTab.Title;
+                    sPage.Description = objTab.Description;
+                    sPage.KeyWords = objTab.KeyWords;
+                    sPage.Level = objTab.Level;
+                    sPage.Indent = "";
+                    TabList.Add(sPage);
+                    //Recursive Child Pages
+                    GetSubPages(TabList, portalID, objTab);
+                }
+                return Request.CreateResponse(HttpStatusCode.OK, TabList);
+            }
+            catch (Exception exc)
+            {
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, exc.Message);
+            }
+        }
+
+        [HttpPost]
+        [DnnAuthorize]
+        public HttpResponseMessage GetPage([FromBody]DNNPage oPage)
+        {
+            try
+            {
+                //Get Page Object
+                TabController tb = new TabController();
+                TabInfo objPage = tb.GetTab(oPage.TabID, oPage.PortalID, true);
+                //Build Response Object
+                DNNPage objTabInfo = new DNNPage();
+                objTabInfo.TabID = objPage.TabID;
+                objTabInfo.TabName = objPage.TabName;
+                objTabInfo.ParentID = objPage.ParentId;
+                objTabInfo.Title = objPage.Title;
+                objTabInfo.Description = objPage.Description;
+                objTabInfo.KeyWords = objPage.KeyWords;
+                objTabInfo.Level = objPage.Level;
+                objTabInfo.Indent = "";
+                return Request.CreateResponse(HttpStatusCode.OK, objTabInfo);
+            }
+            catch (Exception exc)
+            {
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, exc.Message);
+            }
+        }
+
+        [HttpPost]
+        [DnnAuthorize]
+        public HttpResponseMessage UpdatePage([FromBody] DNNPage objPage)
+        {
+            try
+            {
+                TabController tb = new TabController();
+                TabInfo objDNNPage = tb.GetTab(objPage.TabID, objPage.PortalID, true);
+                if (objDNNPage != null)
+                {
+                    //Build Response Object
+                    objDNNPage.Title = objPage.Title;
+                    objDNNPage.Description = objPage.Description;
+                    objDNNPage.KeyWords = objPage.KeyWords;
+                    //Save change
+                    tb.UpdateTab(objDNNPage);
+                    return Request.CreateResponse(HttpStatusCode.OK, "");
+                }
+                else
+                    return Request.CreateResponse(HttpStatusCode.InternalServerError, "Page Information is not found");
+            }
+            catch (Exception exc)
+            {
+                return Request.CreateResponse(HttpStatusCode.InternalServerError, exc.Message);
+            }
+        }
+        #endregion
+
+        private void GetSubPages(List<DNNPage> newTabList, int portalID, TabInfo objTab)
+        {
+            //Part of Level 1 Pages
+            List<TabInfo> tabsSubPage = TabController.GetTabsByParent(objTab.TabID, portalID).Where(x => x.IsDeleted == false && x.IsSuperTab == false).ToList();
+            if (tabsSubPage.Count > 0)
+            {
+                foreach (var objSubTab in tabsSubPage)
+                {
+                    if (objSubTab.IsSuperTab == false)
+                    {
+                        DNNPage objSub1Page = new DNNPage();
+                        objSub1Page.TabID = objSubTab.TabID;
+                        objSub1Page.TabName = objSubTab.TabName;
+                        objSub1Page.ParentID = objSubTab.ParentId;
+                        objSub1Page.Title = objSubTab.Title;
+                        objSub1Page.Description = objSubTab.Description;
+                        objSub1Page.KeyWords = objSubTab.KeyWords;
+                        objSub1Page.Level = objSubTab.Level;
+                        objSub1Page.Indent = ReturnIndent(objSubTab.Level);
+                        newTabList.Add(objSub1Page);
+                        //Recursive Child Pages
+                        GetSubPages(newTabList, portalID, objSubTab);
+                    }
+                }
+            }
+        }
+
+        private string ReturnIndent(int level)
+        {
+            string indent = "";
+            if (level == 0)
+                return indent;
+            for (int i = 0; i < level; i++)
+                indent += "..";
+            return indent;
+        }
+    }
+
+    #region DNNPage
+    public class DNNPage
+    {
+        public int TabID { get; set; }
+        public string TabName { get; set; }
+        public int ParentID { get; set; }
+        public string Title { get; set; }
+        public string Description { get; set; }
+        public string KeyWords { get; set; }
+        public int Level { get; set; }
+        public string Indent { get; set; }
+        public int PortalID { get; set; }
+    }
+    #endregion
+}
