@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Localization;
+using CytaNia.Modules.SEOTags;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 

@@ -4,6 +4,7 @@ using System.Text;
 using System.Web;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Services.Localization;
+using CytaNia.Modules.SEOTags;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;

@@ -9,10 +9,8 @@ using System.Web.UI.HtmlControls;
 using System.Text;
 using DotNetNuke.Entities.Modules;
 using DotNetNuke.Common;
-using DotNetNuke.Common.Utilities;
 using DotNetNuke.Services.Localization;
 using DotNetNuke.Entities.Tabs;
-using DotNetNuke.Entities.Portals;
 
 namespace CytaNia.Modules.SEOTags
 {

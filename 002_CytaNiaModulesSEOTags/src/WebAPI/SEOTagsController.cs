@@ -3,12 +3,10 @@ using System.Web.Http;
 using System.Net;
 using System.Net.Http;
 using DotNetNuke.Web.Api;
-using DotNetNuke.Services.Search;
 using System.Web.UI;
 using System.Collections.Generic;
 using DotNetNuke.Entities.Tabs;
 using System.Linq;
-using DotNetNuke.Entities.Portals;
 
 namespace CytaNia.Modules.SEOTags.WebAPI
 {
