@@ -55,7 +55,7 @@
 
     <p>
         <a id="aSendForm" href=""></a>
-        <input id="btnSendForm" type="button" value="Submit" runat="server" onmouseup="SendForm(_jsForm.value,<%=TabModuleId %>,ContactControl_bUseCaptcha,ContactControl_bRequireContact)" 
+        <input id="btnSendForm" type="button" value="Submit" runat="server" onmouseup="SendForm(_jsForm.value,CurrentModuleId,ContactControl_bUseCaptcha,ContactControl_bRequireContact)" 
             class="btn btn-default btn-blue pull-right" style="margin-bottom: 15px;" />
     </p>
 </asp:Panel>
