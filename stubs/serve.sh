@@ -1,5 +1,5 @@
 #!/bin/bash
-# Serves site/ on 127.0.0.1:$1 with fastcgi-mono-server4 behind nginx, until stopped.
+# The stand-in host's start: serves site/ on 127.0.0.1:$1 with fastcgi-mono-server4 behind nginx, until stopped.
 port=$1
 site=$(cd "$(dirname "$0")/../site" && pwd)
 mkdir -p "$site/tmp"
