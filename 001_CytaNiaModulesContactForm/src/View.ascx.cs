@@ -70,11 +70,11 @@ namespace CytaNia.Modules.ContactForm
                 else
                 {
                     //Valid license so process the module
-                    if (Settings["Email_ToAddress"] != null)
+                    if (Settings["Email_ToAddress"] != null && Settings["Email_ToAddress"].ToString().Trim() != "")
                     {
-                        // The form is revealed only when the licence matches and an
-                        // Email_ToAddress setting exists. An empty stored address still passes
-                        // this check.
+                        // The form is revealed only when the licence matches and a recipient
+                        // address is stored; an empty or whitespace-only address shows the setup
+                        // message instead.
                         pnlForm.Visible = true;
 
                         //JavaScript Localization
