@@ -75,3 +75,15 @@ namespace DotNetNuke.Entities.Tabs
         }
     }
 }
+
+namespace DotNetNuke.Security.Permissions
+{
+    // Sign-in is not rebuilt: every caller counts as the host user, who may edit every page.
+    public class TabPermissionController
+    {
+        public static bool CanManagePage(DotNetNuke.Entities.Tabs.TabInfo tab)
+        {
+            return true;
+        }
+    }
+}

@@ -6,6 +6,7 @@ using DotNetNuke.Web.Api;
 using System.Web.UI;
 using System.Collections.Generic;
 using DotNetNuke.Entities.Tabs;
+using DotNetNuke.Security.Permissions;
 using System.Linq;
 
 namespace CytaNia.Modules.SEOTags.WebAPI
@@ -83,6 +84,9 @@ namespace CytaNia.Modules.SEOTags.WebAPI
                 TabInfo objDNNPage = tb.GetTab(objPage.TabID, objPage.PortalID, true);
                 if (objDNNPage != null)
                 {
+                    //Only a user who may edit the page changes its tags
+                    if (!TabPermissionController.CanManagePage(objDNNPage))
+                        return Request.CreateResponse(HttpStatusCode.Forbidden, "You do not have permission to edit this page");
                     //Build Response Object
                     objDNNPage.Title = objPage.Title;
                     objDNNPage.Description = objPage.Description;
