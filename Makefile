@@ -6,10 +6,10 @@ TEST_PORT = 8091
 site:
 	npm ci --no-audit --no-fund
 	rm -rf site && mkdir -p site/DesktopModules site/desktopmodules site/Resources/Shared/Scripts/jquery
-	dotnet build 001_CytaNiaModulesContactForm -c Release -o site/bin
+	dotnet build CytaNia.Modules.ContactForm -c Release -o site/bin
 	cp -r stubs/host/. site/
-	cp -r 001_CytaNiaModulesContactForm/src site/DesktopModules/ContactForm
-	cp -r 002_CytaNiaModulesSEOTags/src site/DesktopModules/CytaNia.Modules.SEOTags
+	cp -r CytaNia.Modules.ContactForm/src site/DesktopModules/ContactForm
+	cp -r CytaNia.Modules.SEOTags/src site/DesktopModules/CytaNia.Modules.SEOTags
 	ln -s ../DesktopModules/CytaNia.Modules.SEOTags site/desktopmodules/cytania.modules.seotags
 	cp node_modules/jquery/dist/jquery.min.js node_modules/jquery-ui-dist/jquery-ui.min.js site/Resources/Shared/Scripts/jquery/
 	mkdir -p $(THEME)

@@ -7,7 +7,7 @@ namespace Tests;
 
 public class ContactFormTests
 {
-    const string Module = "ContactForm", Part = "001_CytaNiaModulesContactForm";
+    const string Module = "ContactForm", Part = "CytaNia.Modules.ContactForm";
 
     static string ViewText(string key) => Site.Resource(Part, "View.ascx", key);
 

@@ -8,7 +8,7 @@ public class SEOTagsTests
 {
     const string Module = "CytaNia.Modules.SEOTags", Api = "DesktopModules/CytaNia.Modules.SEOTags.WebAPI/API/SEOTags/";
 
-    static string ViewText(string key) => Site.Resource("002_CytaNiaModulesSEOTags", "View.ascx", key);
+    static string ViewText(string key) => Site.Resource("CytaNia.Modules.SEOTags", "View.ascx", key);
 
     [Fact]
     public async Task ViewShowsTheLicenceMessagesAndNeverTheEditor()
