@@ -123,7 +123,7 @@ namespace CytaNia.Modules.ContactForm
                             "'></div>");
 
                         //Use the heading text from the settings page
-                        string strHeadingText = "";
+                        string strThankYouMessage = "";
                         if (Settings["form_headingtext"] != null)
                         {
                             litHeadingText.Text = Settings["form_headingtext"].ToString();
@@ -132,13 +132,13 @@ namespace CytaNia.Modules.ContactForm
                         //Use the thankyoumessage from the settings page
                         if (Settings["form_thankyoumessage"] != null)
                         {
-                            strHeadingText = Settings["form_thankyoumessage"].ToString();
+                            strThankYouMessage = Settings["form_thankyoumessage"].ToString();
                         }
 
                         // Encoding keeps quotes or line breaks in the message from ending the
                         // JavaScript string literal. If no message is stored, an empty string is
                         // sent.
-                        strSB.Append("<script language='JavaScript' type='text/javascript'>ThankYouMessage = '" + HttpUtility.JavaScriptStringEncode(strHeadingText) + "';</script>");
+                        strSB.Append("<script language='JavaScript' type='text/javascript'>ThankYouMessage = '" + HttpUtility.JavaScriptStringEncode(strThankYouMessage) + "';</script>");
                         strSB.Append("<script language='JavaScript' type='text/javascript'>ModuleResources['miscDialogError'] = '" +
                             Localization.GetSafeJSString("miscDialogError", base.LocalResourceFile) + "';</script>");
                         // The tab module id is used here, which is the same id the markup passes
