@@ -55,18 +55,18 @@ namespace CytaNia.Modules.SEOTags.WebAPI
             {
                 //Get Page Object
                 TabController tb = new TabController();
-                TabInfo objPage = tb.GetTab(oPage.TabID, oPage.PortalID, true);
+                TabInfo objTab = tb.GetTab(oPage.TabID, oPage.PortalID, true);
                 //Build Response Object
-                DNNPage objTabInfo = new DNNPage();
-                objTabInfo.TabID = objPage.TabID;
-                objTabInfo.TabName = objPage.TabName;
-                objTabInfo.ParentID = objPage.ParentId;
-                objTabInfo.Title = objPage.Title;
-                objTabInfo.Description = objPage.Description;
-                objTabInfo.KeyWords = objPage.KeyWords;
-                objTabInfo.Level = objPage.Level;
-                objTabInfo.Indent = "";
-                return Request.CreateResponse(HttpStatusCode.OK, objTabInfo);
+                DNNPage sPage = new DNNPage();
+                sPage.TabID = objTab.TabID;
+                sPage.TabName = objTab.TabName;
+                sPage.ParentID = objTab.ParentId;
+                sPage.Title = objTab.Title;
+                sPage.Description = objTab.Description;
+                sPage.KeyWords = objTab.KeyWords;
+                sPage.Level = objTab.Level;
+                sPage.Indent = "";
+                return Request.CreateResponse(HttpStatusCode.OK, sPage);
             }
             catch (Exception exc)
             {
@@ -81,18 +81,18 @@ namespace CytaNia.Modules.SEOTags.WebAPI
             try
             {
                 TabController tb = new TabController();
-                TabInfo objDNNPage = tb.GetTab(objPage.TabID, objPage.PortalID, true);
-                if (objDNNPage != null)
+                TabInfo objTab = tb.GetTab(objPage.TabID, objPage.PortalID, true);
+                if (objTab != null)
                 {
                     //Only a user who may edit the page changes its tags
-                    if (!TabPermissionController.CanManagePage(objDNNPage))
+                    if (!TabPermissionController.CanManagePage(objTab))
                         return Request.CreateResponse(HttpStatusCode.Forbidden, "You do not have permission to edit this page");
                     //Build Response Object
-                    objDNNPage.Title = objPage.Title;
-                    objDNNPage.Description = objPage.Description;
-                    objDNNPage.KeyWords = objPage.KeyWords;
+                    objTab.Title = objPage.Title;
+                    objTab.Description = objPage.Description;
+                    objTab.KeyWords = objPage.KeyWords;
                     //Save change
-                    tb.UpdateTab(objDNNPage);
+                    tb.UpdateTab(objTab);
                     return Request.CreateResponse(HttpStatusCode.OK, "");
                 }
                 else
@@ -115,16 +115,16 @@ namespace CytaNia.Modules.SEOTags.WebAPI
                 {
                     if (objSubTab.IsSuperTab == false)
                     {
-                        DNNPage objSub1Page = new DNNPage();
-                        objSub1Page.TabID = objSubTab.TabID;
-                        objSub1Page.TabName = objSubTab.TabName;
-                        objSub1Page.ParentID = objSubTab.ParentId;
-                        objSub1Page.Title = objSubTab.Title;
-                        objSub1Page.Description = objSubTab.Description;
-                        objSub1Page.KeyWords = objSubTab.KeyWords;
-                        objSub1Page.Level = objSubTab.Level;
-                        objSub1Page.Indent = ReturnIndent(objSubTab.Level);
-                        newTabList.Add(objSub1Page);
+                        DNNPage objSubPage = new DNNPage();
+                        objSubPage.TabID = objSubTab.TabID;
+                        objSubPage.TabName = objSubTab.TabName;
+                        objSubPage.ParentID = objSubTab.ParentId;
+                        objSubPage.Title = objSubTab.Title;
+                        objSubPage.Description = objSubTab.Description;
+                        objSubPage.KeyWords = objSubTab.KeyWords;
+                        objSubPage.Level = objSubTab.Level;
+                        objSubPage.Indent = ReturnIndent(objSubTab.Level);
+                        newTabList.Add(objSubPage);
                         //Recursive Child Pages
                         GetSubPages(newTabList, portalID, objSubTab);
                     }
